@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Management;
 using System.Security.Cryptography;
-using MySql.Data.MySqlClient;
 using System.Net.NetworkInformation;
 
 namespace QuaveNex
