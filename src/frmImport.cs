@@ -126,7 +126,8 @@ namespace QuaveNex
             }
             else
             {
-                int index = Convert.ToInt32(this.cbParentmobile.SelectedIndex.ToString());
+                // The list starts with "NULL", so column k sits at index k+1.
+                int index = Convert.ToInt32(this.cbParentmobile.SelectedIndex.ToString()) - 1;
                 int num2 = this.dgvContacts.Rows.Count - 1;
                 int num3 = 0;
                 while (num3 <= num2)
