@@ -16,13 +16,7 @@ namespace QuaveNex.Tests
         {
             Harness.Settings("Advance");
             if (setup != null) Harness.Exec(Harness.MainDb, setup);
-            Modals modals = new Modals();
-            VelraRoHome home = new VelraRoHome();
-            home.Show();
-            modals.On("frmCreateExam", f => steps(f, modals));
-            Harness.Click(home, button);
-            modals.Dispose();
-            return modals;
+            return Harness.Open(button, "frmCreateExam", steps);
         }
 
         static void Header(Form f, string name)

@@ -62,6 +62,18 @@ namespace QuaveNex.Tests
             new License().getSettings();
         }
 
+        /// <summary>Opens a screen from the home window and runs the steps on it once it shows.</summary>
+        public static Modals Open(string button, string formName, Action<Form, Modals> steps)
+        {
+            Modals modals = new Modals();
+            VelraRoHome home = new VelraRoHome();
+            home.Show();
+            modals.On(formName, f => steps(f, modals));
+            Click(home, button);
+            modals.Dispose();
+            return modals;
+        }
+
         static void Create(string path, string schema)
         {
             if (File.Exists(path)) File.Delete(path);

@@ -25,13 +25,7 @@ namespace QuaveNex.Tests
             Harness.Settings("Advance");
             Harness.Exec(Harness.MainDb, "INSERT INTO Groups VALUES (1,'Grade 7'),(2,'Grade 8');"
                 + "INSERT INTO TBLPROFILE (ID,Name,primarymobile) VALUES (1,'Old Contact','+639181234567')");
-            Modals modals = new Modals();
-            VelraRoHome home = new VelraRoHome();
-            home.Show();
-            modals.On("frmImport", f => steps(f, modals));
-            Harness.Click(home, "btnImport");
-            modals.Dispose();
-            return modals;
+            return Harness.Open("btnImport", "frmImport", steps);
         }
 
         /// <summary>A click into the file box, which opens the file dialog.</summary>

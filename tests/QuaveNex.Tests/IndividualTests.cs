@@ -9,17 +9,10 @@ namespace QuaveNex.Tests
     public class IndividualTests
     {
         /// <summary>Opens Send to Individual from the home window and runs the steps on it.</summary>
-        static Modals Individual(string version, Action<Form> steps, Action<Modals> before = null)
+        static Modals Individual(string version, Action<Form, Modals> steps)
         {
             Harness.Settings(version);
-            Modals modals = new Modals();
-            if (before != null) before(modals);
-            VelraRoHome home = new VelraRoHome();
-            home.Show();
-            modals.On("frmIndividual", steps);
-            Harness.Click(home, "btnIndividual");
-            modals.Dispose();
-            return modals;
+            return Harness.Open("btnIndividual", "frmIndividual", steps);
         }
 
         static DataTable Outbox()
@@ -32,7 +25,7 @@ namespace QuaveNex.Tests
         {
             Harness.Run(() =>
             {
-                Modals modals = Individual("Advance", f =>
+                Modals modals = Individual("Advance", (f, m) =>
                 {
                     Harness.Type(f, "txtMobile", "09171234567,09181234567");
                     Harness.Type(f, "txtMessage", "Classes resume on Monday");
@@ -59,7 +52,7 @@ namespace QuaveNex.Tests
             Harness.Run(() =>
             {
                 string text = new string('a', 161);
-                Individual("Advance", f =>
+                Individual("Advance", (f, m) =>
                 {
                     Harness.Type(f, "txtMobile", "09171234567");
                     Harness.Type(f, "txtMessage", text);
@@ -71,7 +64,7 @@ namespace QuaveNex.Tests
                 Assert.Equal(text, smart["Message"]);
                 Assert.Equal(4L, smart["Priority"]);
 
-                Individual("Advance", f =>
+                Individual("Advance", (f, m) =>
                 {
                     Harness.Type(f, "txtMobile", "09171234567");
                     Harness.Type(f, "txtMessage", text);
@@ -89,7 +82,7 @@ namespace QuaveNex.Tests
         {
             Harness.Run(() =>
             {
-                Modals modals = Individual("Advance", f =>
+                Modals modals = Individual("Advance", (f, m) =>
                 {
                     Harness.Type(f, "txtMessage", "Hello");
                     Harness.Click(f, "btnSend");
@@ -106,17 +99,18 @@ namespace QuaveNex.Tests
             Harness.Run(() =>
             {
                 DateTime start = DateTime.Today.AddDays(1).AddHours(10);
-                Modals modals = Individual("Enterprise", f =>
+                Modals modals = Individual("Enterprise", (f, m) =>
                 {
                     Harness.Type(f, "txtMobile", "09171234567,09181234567");
                     Harness.Type(f, "txtMessage", "Exam week");
+                    m.On("frmScheduler", s =>
+                    {
+                        Find<DateTimePicker>(s, "dtpStart").Value = start;
+                        Find<DateTimePicker>(s, "dtpEnd").Value = start.Date.AddDays(2);
+                        Harness.Click(s, "btnOK");
+                    });
                     Harness.Click(f, "btnSchedule");
-                }, m => m.On("frmScheduler", s =>
-                {
-                    Find<DateTimePicker>(s, "dtpStart").Value = start;
-                    Find<DateTimePicker>(s, "dtpEnd").Value = start.Date.AddDays(2);
-                    Harness.Click(s, "btnOK");
-                }));
+                });
                 Assert.Equal(new[] { "Message(s) Uploaded Successfully", "Message(s) Scheduled Successfully" }, modals.Messages);
                 DataTable rows = Outbox();
                 Assert.Equal(6, rows.Rows.Count);
@@ -130,17 +124,18 @@ namespace QuaveNex.Tests
         {
             Harness.Run(() =>
             {
-                Modals modals = Individual("Advance", f =>
+                Modals modals = Individual("Advance", (f, m) =>
                 {
                     Harness.Type(f, "txtMobile", "09171234567");
+                    m.On("frmScheduler", s => s.Close());
                     Harness.Click(f, "btnSchedule");
                     f.Close();
-                }, m => m.On("frmScheduler", s => s.Close()));
+                });
                 Assert.Empty(modals.Messages);
                 Assert.Equal(0, Outbox().Rows.Count);
 
                 bool flash = true, schedule = true;
-                Individual("Basic", f =>
+                Individual("Basic", (f, m) =>
                 {
                     flash = Find<CheckBox>(f, "chkAlert").Enabled;
                     schedule = Find<Button>(f, "btnSchedule").Enabled;
@@ -157,14 +152,7 @@ namespace QuaveNex.Tests
             Harness.Run(() =>
             {
                 string message = null, numbers = null;
-                Individual("Advance", f =>
-                {
-                    Harness.Click(f, "btnTemplate");
-                    Harness.Click(f, "btnContacts");
-                    message = Find<TextBox>(f, "txtMessage").Text;
-                    numbers = Find<TextBox>(f, "txtMobile").Text;
-                    f.Close();
-                }, m =>
+                Individual("Advance", (f, m) =>
                 {
                     Harness.Exec(Harness.MainDb, "INSERT INTO Templates VALUES (1,'No classes today'),(2,'Enrolment starts Monday')");
                     Harness.Exec(Harness.MainDb, "INSERT INTO TBLPROFILE (ID,Name,primarymobile) VALUES (1,'Ana Cruz','+639171111111'),(2,'Ben Reyes','+639172222222'),(3,'Ana Lopez','+639173333333')");
@@ -179,6 +167,11 @@ namespace QuaveNex.Tests
                         foreach (ListViewItem item in Find<ListView>(c, "lvContacts").Items) item.Checked = true;
                         Harness.Click(c, "btnOK");
                     });
+                    Harness.Click(f, "btnTemplate");
+                    Harness.Click(f, "btnContacts");
+                    message = Find<TextBox>(f, "txtMessage").Text;
+                    numbers = Find<TextBox>(f, "txtMobile").Text;
+                    f.Close();
                 });
                 Assert.Equal("Enrolment starts Monday", message);
                 Assert.Equal("+639171111111,+639173333333", numbers);
@@ -190,16 +183,14 @@ namespace QuaveNex.Tests
         {
             Harness.Run(() =>
             {
-                Modals modals = Individual("Advance", f =>
+                Modals modals = Individual("Advance", (f, m) =>
                 {
                     PublicSettings.ProductStatus = "LOCK";
+                    for (int i = 0; i < 29; i++) Harness.Exec(Harness.MainDb, "INSERT INTO Outbox (Mobile,Status) VALUES ('0917','Sent')");
                     Harness.Type(f, "txtMobile", "09171234567,09181234567");
                     Harness.Type(f, "txtMessage", "Hello");
                     Harness.Click(f, "btnSend");
                     f.Close();
-                }, m =>
-                {
-                    for (int i = 0; i < 29; i++) Harness.Exec(Harness.MainDb, "INSERT INTO Outbox (Mobile,Status) VALUES ('0917','Sent')");
                 });
                 Assert.Equal(new[] { "You can't send more than 30 Messages on Demo version" }, modals.Messages);
                 Assert.Equal(30, Outbox().Rows.Count);
