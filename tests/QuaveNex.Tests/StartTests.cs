@@ -76,7 +76,11 @@ namespace QuaveNex.Tests
         {
             clsCryptology crypto = new clsCryptology();
             Assert.Equal("<LICENSE_LOCK_KEY>", crypto.Decrypt(crypto.Encrypt("<LICENSE_LOCK_KEY>")));
-            Assert.Throws<CryptographicException>(() => crypto.Decrypt1(crypto.Encrypt("serial|2030-01-01"), "Another Company"));
+            // Another key fails the padding check or, rarely, passes it with other text.
+            string withAnotherKey = null;
+            try { withAnotherKey = crypto.Decrypt1(crypto.Encrypt("serial|2030-01-01"), "Another Company"); }
+            catch (CryptographicException) { }
+            Assert.NotEqual("serial|2030-01-01", withAnotherKey);
             // An empty or unreadable licence matches no serial, not even the empty one of a
             // machine whose volume serial cannot be read.
             Assert.Null(new ThethiMatram("").KaniniMugavari);
