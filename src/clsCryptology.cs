@@ -32,7 +32,10 @@ namespace QuaveNex
             return Decrypt1(sText, sKey);
         }
 
-        /// <summary>Throws when the text is not Base64 or was not encrypted with this key.</summary>
+        /// <summary>
+        /// Throws when the text is not Base64. Text encrypted with another key almost always fails
+        /// the padding check and throws; otherwise it comes back as other text.
+        /// </summary>
         public string Decrypt1(string sText, string sPassKey)
         {
             byte[] bData = Convert.FromBase64String(sText);
