@@ -135,17 +135,16 @@ namespace QuaveNex
             }
             else
             {
-                this.SendByGsComm(System.DateTime.Now, "now");
-                this.Close();
+                if (this.SendByGsComm(System.DateTime.Now, "now")) this.Close();
             }
         }
         /// <summary>
         /// Queues one entry per number, per repeat and per scheduled day. strOption is "now" for a
         /// single entry at the current time, or "start,end,step" from the scheduler, where step is
         /// in days. Example: 2 numbers, 3 repeats, and a range of 4 days with step 2 give days 0, 2
-        /// and 4, so 2 × 3 × 3 = 18 entries.
+        /// and 4, so 2 × 3 × 3 = 18 entries. Returns true only when every entry was queued.
         /// </summary>
-        private void SendByGsComm(DateTime dtSend, string strOption)
+        private bool SendByGsComm(DateTime dtSend, string strOption)
         {
             Cursor.Current = Cursors.WaitCursor;
             // Lets the wait cursor and the progress label repaint during the send loop.
@@ -163,12 +162,13 @@ namespace QuaveNex
             string[] strOptions;
             string sDest;
             int iCount;
+            bool bSent = false;
 
             lblResult.Text = "";
             if (txtMobile.Text == "")
             {
                 MessageBox.Show(this, "Please Enter Mobile Number", " Systems", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
+                return false;
             }
             try
             {
@@ -187,8 +187,9 @@ namespace QuaveNex
 
                 strNumbers = txtMobile.Text.Trim();
 
-                // Numbers are comma-separated, which is why the mobile box accepts commas.
-                sDestination = strNumbers.Split(',');
+                // Numbers are comma-separated, which is why the mobile box accepts commas. Spaces
+                // and empty entries are dropped.
+                sDestination = strNumbers.Replace(" ", "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 // A count below 1 still queues the message once.
                 iRepeat = int.Parse(txTimes.Text.ToString()) < 1 ? 1 : int.Parse(txTimes.Text.ToString());
                 iCount = 1;
@@ -234,7 +235,7 @@ namespace QuaveNex
                             if (errMsg.Message.StartsWith("Radical"))
                             {
                                 MessageBox.Show("You can't send more than 30 Messages on Demo version", PublicSettings.sCompany);
-                                return;
+                                return false;
                             }
                             strError = strError + Environment.NewLine + "Error on " + sDest + " : " + i.ToString() + "\n" + errMsg.Message;
                         }
@@ -249,8 +250,12 @@ namespace QuaveNex
                     iCount += 1;
                 }
 
-                MessageBox.Show(this, "Message(s) Uploaded Successfully", PublicSettings.sCompany);
                 if (strError != "") MessageBox.Show(strError);
+                else
+                {
+                    MessageBox.Show(this, "Message(s) Uploaded Successfully", PublicSettings.sCompany);
+                    bSent = true;
+                }
 
             }
             catch (Exception p)
@@ -258,6 +263,7 @@ namespace QuaveNex
                 MessageBox.Show(this, "Send Error:" + p.Message, PublicSettings.sCompany, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             Cursor.Current = Cursors.Default;
+            return bSent;
         }
 
         #region rbsend
@@ -285,9 +291,10 @@ namespace QuaveNex
             frmScheduler frm = new frmScheduler(ref lblSchedule);
             frm.ShowDialog();
             // Empty text means the scheduler returned without a schedule, so nothing is queued.
+            // A send that failed in part keeps the screen open.
             if (lblSchedule.Text != "")
             {
-                this.SendByGsComm(System.DateTime.Now, lblSchedule.Text);
+                if (!this.SendByGsComm(System.DateTime.Now, lblSchedule.Text)) return;
                 MessageBox.Show(this, "Message(s) Scheduled Successfully", PublicSettings.sCompany);
                 this.Close();
             }

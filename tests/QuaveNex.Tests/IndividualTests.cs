@@ -78,17 +78,28 @@ namespace QuaveNex.Tests
         }
 
         [Fact]
-        public void SendWithoutANumberQueuesNothing()
+        public void SendWithoutANumberOrACountQueuesNothingAndKeepsTheMessage()
         {
             Harness.Run(() =>
             {
+                bool open = false;
+                string message = null;
                 Modals modals = Individual("Advance", (f, m) =>
                 {
                     Harness.Type(f, "txtMessage", "Hello");
                     Harness.Click(f, "btnSend");
+                    Harness.Type(f, "txtMobile", "09171234567");
+                    Harness.Type(f, "txTimes", "");
+                    Harness.Click(f, "btnSend");
+                    open = f.Visible;
+                    message = Find<TextBox>(f, "txtMessage").Text;
                     f.Close();
                 });
-                Assert.Equal(new[] { "Please Enter Mobile Number" }, modals.Messages);
+                Assert.Equal("Please Enter Mobile Number", modals.Messages[0]);
+                Assert.StartsWith("Send Error:", modals.Messages[1]);
+                Assert.Equal(2, modals.Messages.Count);
+                Assert.True(open);
+                Assert.Equal("Hello", message);
                 Assert.Equal(0, Outbox().Rows.Count);
             });
         }
@@ -183,6 +194,7 @@ namespace QuaveNex.Tests
         {
             Harness.Run(() =>
             {
+                bool open = false;
                 Modals modals = Individual("Advance", (f, m) =>
                 {
                     PublicSettings.ProductStatus = "LOCK";
@@ -190,9 +202,13 @@ namespace QuaveNex.Tests
                     Harness.Type(f, "txtMobile", "09171234567,09181234567");
                     Harness.Type(f, "txtMessage", "Hello");
                     Harness.Click(f, "btnSend");
+                    m.On("frmScheduler", s => Harness.Click(s, "btnOK"));
+                    Harness.Click(f, "btnSchedule");
+                    open = f.Visible;
                     f.Close();
                 });
-                Assert.Equal(new[] { "You can't send more than 30 Messages on Demo version" }, modals.Messages);
+                Assert.Equal(new[] { "You can't send more than 30 Messages on Demo version", "You can't send more than 30 Messages on Demo version" }, modals.Messages);
+                Assert.True(open);
                 Assert.Equal(30, Outbox().Rows.Count);
                 Assert.Equal("09171234567", Outbox().Rows[29]["Mobile"]);
             });
