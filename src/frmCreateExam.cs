@@ -269,20 +269,21 @@ namespace QuaveNex
             }
         }
         /// <summary>
-        /// Handles deleting a row with the keyboard. Here only column 0 is renumbered. The column 1
-        /// message text is not rebuilt until the next ReArrangeQuestions call, such as the next
-        /// Save or Delete Question.
+        /// Handles deleting a row with the keyboard. The row is removed here, so the grid's own
+        /// delete is cancelled, and the links are rebuilt as Delete Question does.
         /// </summary>
         private void dgvSent_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             if (System.Windows.Forms.MessageBox.Show("Are You Sure....?", PublicSettings.sCompany, System.Windows.Forms.MessageBoxButtons.YesNo).ToString() == "Yes")
             {
                 dgvSent.Rows.RemoveAt(e.Row.Index);
+                e.Cancel = true;
                 for (int i = 0; i < dgvSent.Rows.Count; i++)
                 {
                     dgvSent.Rows[i].Cells[0].Value = Convert.ToString(i + 1); ;
                 }
                 ClearQuestion();
+                ReArrangeQuestions();
             }
             else
             {
@@ -435,8 +436,8 @@ namespace QuaveNex
         }
         /// <summary>
         /// Inserts a new exam as the active one. It takes the next ExamID and QuestionIDs after the
-        /// current maxima, then sets every other exam and question row to 'N'. The result is that
-        /// exactly the new exam is 'A'.
+        /// current maxima, then sets every other exam and question row not marked 'D' to 'N'. The
+        /// result is that exactly the new exam is 'A', and deleted exams stay deleted.
         /// </summary>
         private void SetExamArchive()
         {
@@ -473,7 +474,7 @@ namespace QuaveNex
                 myCommand.Parameters.Clear();
                 // Runs only after the insert has succeeded, so a failed insert leaves the previous
                 // active exam untouched.
-                sQuery = "Update Examheader set status='N' where Not ExamID=" + iExamID;
+                sQuery = "Update Examheader set status='N' where Not ExamID=" + iExamID + " AND NOT Status='D'";
                 myCommand.CommandText = sQuery;
                 myCommand.ExecuteNonQuery();
 
@@ -513,7 +514,7 @@ namespace QuaveNex
                     }
                 }
                 myCommand.Parameters.Clear();
-                sQuery = "Update ExamQuestions set status='N' where Not ExamID=" + iExamID;
+                sQuery = "Update ExamQuestions set status='N' where Not ExamID=" + iExamID + " AND NOT Status='D'";
                 myCommand.CommandText = sQuery;
                 myCommand.ExecuteNonQuery();
                 myCommand.Dispose();
@@ -535,7 +536,7 @@ namespace QuaveNex
         /// <summary>
         /// Saves edits to the exam held in txtNameOfExam.Tag. The header status follows the label
         /// shown (ACTIVE gives 'A', anything else 'N'). The exam's question rows are deleted and
-        /// reinserted, so they receive fresh QuestionIDs after the current maximum.
+        /// reinserted with that status, so they receive fresh QuestionIDs after the current maximum.
         /// </summary>
         private void UpdateExamDetails()
         {
@@ -554,6 +555,7 @@ namespace QuaveNex
                 if (txtNameOfExam.Tag.ToString() == "") 
                 {
                     MessageBox.Show("Please Select A Exam", PublicSettings.sCompany);
+                    DbCon.Close();
                     return;
                 }
                 if (lStatus.Text == "ACTIVE") sStatus = "A";
@@ -601,10 +603,11 @@ namespace QuaveNex
                         sQuestion = dgvSent.Rows[i].Cells[1].Value.ToString();
                         sQuestion = sQuestion.Replace("'", "");
                         sQuestion = sQuestion.Replace("&", "");
-                        sQuery = "Insert into ExamQuestions Values(" + QID.ToString() + "," + dgvSent.Rows[i].Cells[0].Value.ToString() + ",?,'A',now(),now()," + iExamID + ")";
+                        sQuery = "Insert into ExamQuestions Values(" + QID.ToString() + "," + dgvSent.Rows[i].Cells[0].Value.ToString() + ",?,?,now(),now()," + iExamID + ")";
                         myCommand.CommandText = sQuery;
                         myCommand.Parameters.Clear();
                         myCommand.Parameters.AddWithValue("@Question", sQuestion);
+                        myCommand.Parameters.AddWithValue("@Status", sStatus);
                         myCommand.ExecuteNonQuery();
                         QID++;
                     }

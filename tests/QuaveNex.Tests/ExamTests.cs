@@ -41,6 +41,19 @@ namespace QuaveNex.Tests
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
         }
 
+        /// <summary>
+        /// The Delete key on a row of the question grid, as the .NET grid handles it: UserDeletingRow,
+        /// then, unless that was cancelled, the removal at the row's index. Mono's grid raises no
+        /// UserDeletingRow.
+        /// </summary>
+        static void PressDelete(Form f, int row)
+        {
+            DataGridView grid = Harness.Find<DataGridView>(f, "dgvSent");
+            DataGridViewRowCancelEventArgs deleting = new DataGridViewRowCancelEventArgs(grid.Rows[row]);
+            typeof(DataGridView).GetMethod("OnUserDeletingRow", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { deleting });
+            if (!deleting.Cancel) grid.Rows.RemoveAt(row);
+        }
+
         static string[] Grid(Form f)
         {
             return Harness.Find<DataGridView>(f, "dgvSent").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
@@ -71,18 +84,22 @@ namespace QuaveNex.Tests
                     ClickRow(f, 1);
                     Harness.Click(f, "btnDelete");
                     grids.Add(Grid(f));
+                    AddQuestion(f, "E");
+                    PressDelete(f, 1);
+                    grids.Add(Grid(f));
                     Harness.Click(f, "btnSubmit");
                     f.Close();
-                }, "INSERT INTO ExamHeader VALUES (7,'Old quiz','Math','Go',1,'A','','','Bye');"
-                 + "INSERT INTO ExamQuestions VALUES (40,1,'1)X-txt END  ','A','','',7)");
+                }, "INSERT INTO ExamHeader VALUES (6,'Gone quiz','Math','Go',1,'D','','','Bye'),(7,'Old quiz','Math','Go',1,'A','','','Bye');"
+                 + "INSERT INTO ExamQuestions VALUES (39,1,'1)Y-txt END  ','D','','',6),(40,1,'1)X-txt END  ','A','','',7)");
                 Assert.Equal(new[] { "1)A-txt 2", "2)B-txt 3", "3)C-txt END  " }, grids[0]);
                 Assert.Equal(new[] { "1)A-txt 2", "2)B2-txt 3", "3)C-txt END  " }, grids[1]);
                 Assert.Equal(new[] { "1)A-txt 2", "2)C-txt 3", "3)D-txt END  " }, grids[2]);
-                Assert.Equal(new[] { "Are You Sure....?", "Exam Questions Added Successfully" }, modals.Messages);
-                Assert.Equal(new[] { "7 N 1", "8 A 3" }, Column("SELECT ExamID||' '||Status||' '||TotalQuestions FROM ExamHeader ORDER BY ExamID"));
-                Assert.Equal(new[] { "41 1 1)A-txt 2 A", "42 2 2)C-txt 3 A", "43 3 3)D-txt END   A" },
+                Assert.Equal(new[] { "1)A-txt 2", "2)D-txt 3", "3)E-txt END  " }, grids[3]);
+                Assert.Equal(new[] { "Are You Sure....?", "Are You Sure....?", "Exam Questions Added Successfully" }, modals.Messages);
+                Assert.Equal(new[] { "6 D 1", "7 N 1", "8 A 3" }, Column("SELECT ExamID||' '||Status||' '||TotalQuestions FROM ExamHeader ORDER BY ExamID"));
+                Assert.Equal(new[] { "41 1 1)A-txt 2 A", "42 2 2)D-txt 3 A", "43 3 3)E-txt END   A" },
                     Column("SELECT QuestionID||' '||QuestionsmsID||' '||Question||' '||Status FROM ExamQuestions WHERE ExamID=8 ORDER BY QuestionID"));
-                Assert.Equal("N", Column("SELECT Status FROM ExamQuestions WHERE ExamID=7")[0]);
+                Assert.Equal(new[] { "D", "N" }, Column("SELECT Status FROM ExamQuestions WHERE ExamID<8 ORDER BY ExamID"));
             });
         }
 
@@ -181,8 +198,8 @@ namespace QuaveNex.Tests
                 Assert.Equal(new[] { "Water boils at?", "Ice melts at?" }, grid);
                 Assert.Equal(new[] { "Exam Questions Updated Successfully" }, modals.Messages);
                 Assert.Equal(new[] { "Physics 3 N" }, Column("SELECT NameOfSubject||' '||TotalQuestions||' '||Status FROM ExamHeader WHERE ExamID=2"));
-                Assert.Equal(new[] { "1)Water boils at?-txt 2", "2)Ice melts at?-txt 3", "3)Steam is?-txt END  " },
-                    Column("SELECT Question FROM ExamQuestions WHERE ExamID=2 ORDER BY QuestionsmsID"));
+                Assert.Equal(new[] { "1)Water boils at?-txt 2 N", "2)Ice melts at?-txt 3 N", "3)Steam is?-txt END   N" },
+                    Column("SELECT Question||' '||Status FROM ExamQuestions WHERE ExamID=2 ORDER BY QuestionsmsID"));
             });
         }
 
