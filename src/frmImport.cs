@@ -321,8 +321,7 @@ namespace QuaveNex
                     this.cbDOB.Items.Add(this.dgvContacts.Columns[num3].Name.ToString());
                     num3++;
                 }
-                // Only cbMobile and cbName can be empty, because the others always hold "NULL" at
-                // index 0.
+                // Only cbMobile can be empty, because the others always hold "NULL" at index 0.
                 if (this.dgvContacts.Columns.Count > 0)
                 {
                     this.cbMobile.SelectedIndex = 0;
@@ -606,15 +605,15 @@ namespace QuaveNex
                             if (num14 > 0)
                             {
                                 str4 = this.dgvContacts.Rows[num4].Cells[num14 - 1].Value.ToString();
-                                str4 = this.ConvertToNumbers(str4);
+                                // An empty parent cell stays empty rather than a bare prefix.
+                                if (str4.Trim() != "") str4 = this.ConvertToNumbers(str4);
                             }
                             else
                             {
                                 str4 = "";
                             }
-                            // Unlike the optional fields, first name is always read at its
-                            // selected index minus one.
-                            string str5 = this.dgvContacts.Rows[num4].Cells[num9 - 1].Value.ToString();
+                            // Like the optional fields, an unmapped first name is left empty.
+                            string str5 = (num9 > 0) ? this.dgvContacts.Rows[num4].Cells[num9 - 1].Value.ToString() : "";
                             DateTime time;
                             num = 0;
                             // 1900-01-01 with age 0 stands for "no date". The "01/01" text reads
@@ -667,7 +666,10 @@ namespace QuaveNex
                                     {
                                         str = str + Environment.NewLine + str16;
                                     }
-                                    num3++;
+                                    else
+                                    {
+                                        num3++;
+                                    }
                                 }
                                 else
                                 {

@@ -80,14 +80,14 @@ namespace QuaveNex.Tests
                     "Parent's Mobile Number(s) Converted Successfully", "2 Contact(s) IMPORTED Successfully\n1 Duplicates Found\n1 INVALID" }, modals.Messages);
                 DataTable added = Harness.Main("SELECT ID,Name,primarymobile,ParentMobile,BirthDate,Age,Status FROM TBLPROFILE WHERE ID > 1 ORDER BY ID");
                 Assert.Equal(new object[] { 2L, "Ana Cruz", "+639171234567", "+639991112222", new DateTime(2010, 3, 5).ToString("dd-MMM-yyyy"), (DateTime.Today.Year - 2010).ToString(), "N" }, added.Rows[0].ItemArray);
-                Assert.Equal(new object[] { 3L, "Dee New", "+639175550000", "+63", new DateTime(1900, 1, 1).ToString("dd-MMM-yyyy"), "0", "N" }, added.Rows[1].ItemArray);
+                Assert.Equal(new object[] { 3L, "Dee New", "+639175550000", "", new DateTime(1900, 1, 1).ToString("dd-MMM-yyyy"), "0", "N" }, added.Rows[1].ItemArray);
                 Assert.Equal(new[] { "1 2 2 Ana Cruz +639171234567", "2 2 3 Dee New +639175550000" }, Harness.Main("SELECT Id||' '||GroupId||' '||ProfileId||' '||Name||' '||Mobile FROM GroupDetails ORDER BY Id")
                     .Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             });
         }
 
         [Fact]
-        public void ImportNeedsAnExcelFileAndClearEmptiesTheScreen()
+        public void ImportNeedsAnExcelFileLeavesUnmappedNamesEmptyAndClearEmptiesTheScreen()
         {
             Harness.Run(() =>
             {
@@ -102,6 +102,8 @@ namespace QuaveNex.Tests
                     Browse(f, m, workbook);
                     m.On("frmExcel", x => Harness.Click(x, "btnOK"));
                     Harness.Click(f, "btnImport");
+                    Map(f, "cbMobile", "Mobile");
+                    Harness.Click(f, "btnSend");
                     Harness.Click(f, "btnClear");
                     sheets = Harness.Find<ComboBox>(f, "cmbSheets").Items.Count;
                     names = Harness.Find<ComboBox>(f, "cbName").Items.Count;
@@ -110,7 +112,9 @@ namespace QuaveNex.Tests
                     Harness.Click(f, "btnImport");
                     f.Close();
                 });
-                Assert.Equal(new[] { "Please Choose Excel file", "Total Number(s) Retrieved: 4", "No File Selected for Import" }, modals.Messages);
+                Assert.Equal(new[] { "Please Choose Excel file", "Total Number(s) Retrieved: 4",
+                    "2 Contact(s) IMPORTED Successfully\n1 Duplicates Found\n1 INVALID", "No File Selected for Import" }, modals.Messages);
+                Assert.Equal(new[] { "" }, Harness.Main("SELECT DISTINCT Name FROM TBLPROFILE WHERE ID > 1").Rows.Cast<DataRow>().Select(r => r[0]));
                 Assert.Equal(0, sheets);
                 Assert.Equal(0, names);
                 Assert.Equal(0, rows);
