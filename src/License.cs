@@ -308,9 +308,9 @@ namespace QuaveNex
                     PublicSettings.MobileNumber = MyReader["MobileNumber"].ToString();
                     PublicSettings.Delimeter = Convert.ToChar(MyReader["Delimeter"].ToString());
                     PublicSettings.sMacID = MyReader["MacID"].ToString();
-                    PublicSettings.sCompany = MyReader["Status"].ToString();
+                    PublicSettings.sCompany = MyReader["Company"].ToString();
 
-                    PublicSettings.Status = MyReader["Company"].ToString();
+                    PublicSettings.Status = MyReader["Status"].ToString();
 
                     // Autoreply, Audio and Gateway are set to fixed values here, whatever the
                     // table holds.

@@ -37,7 +37,7 @@ namespace QuaveNex.Tests
                 Assert.Equal(9600, PublicSettings.iBaudRate);
                 Assert.Equal(3, PublicSettings.iPort);
                 Assert.False(PublicSettings.ARRemoteDB);
-                Assert.Equal("School SMS", PublicSettings.sCompany);
+                Assert.Equal("Test School", PublicSettings.sCompany);
                 Assert.Equal("Thank you for your message", PublicSettings.Defaultmsg);
 
                 Harness.Exec(Harness.MainDb, "DELETE FROM Autoreply");
